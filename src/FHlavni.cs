@@ -674,7 +674,7 @@ namespace Poslani
                 {
                     // The bound poslat column is hidden and replaced by the checkbox column added
                     // below, which maps the stored value through explicit true and false values.
-                    c.Width = 1;
+                    c.Width = c.MinimumWidth;
                     c.Visible = false;
                 }
             }
@@ -737,7 +737,7 @@ namespace Poslani
                 }
                 else if (c.DataPropertyName == "odeslat")
                 {
-                    c.Width = 1;
+                    c.Width = c.MinimumWidth;
                     c.Visible = false;
                 }
                 else if (c.DataPropertyName == "vytvoreno")
