@@ -735,6 +735,7 @@ namespace Poslani
             this.ClientSize = new System.Drawing.Size(576, 498);
             this.Controls.Add(this.tabControl1);
             this.HelpButton = true;
+            this.KeyPreview = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FHlavni";
             this.Text = "Posílač";

@@ -71,7 +71,7 @@ namespace Poslani
                     {
                         if (r.Selected)
                         {
-                            slp = string.Format("{0}", r.Cells["priloha"].Value);
+                            slp = string.Format("{0}", r.Cells["Priloha"].Value);
                             OtevriPDF(slp);
                             ver = true;
                         }
@@ -112,6 +112,11 @@ namespace Poslani
 
         private void NajdiOUT(object sender, EventArgs e)
         {
+            FolderBrowserDialog fd = new FolderBrowserDialog();
+            if (fd.ShowDialog() == DialogResult.OK)
+            {
+                textKam.Text = fd.SelectedPath;
+            }
         }
 
         private void Sada(object sender, EventArgs e)
@@ -156,7 +161,7 @@ namespace Poslani
                 if (r.Selected)
                 {
                     vyber = true;
-                    slp = string.Format("{0}", r.Cells["priloha"].Value);
+                    slp = string.Format("{0}", r.Cells["Priloha"].Value);
                     if (File.Exists(slp))
                     {
                         try
@@ -629,10 +634,15 @@ namespace Poslani
         private void upravaMrizky(DataGridView Mrizka)
         {
             BindingSource bs = new BindingSource(dsada, "Posta");
+            // Columns and bindings from an earlier call are removed first, so the set can be
+            // reloaded.
+            Mrizka.Columns.Clear();
             Mrizka.DataSource = bs;
 
-            // Each call adds new bindings to the same controls. Windows Forms rejects a second
-            // binding on the same property, so a repeated call on one form instance throws.
+            textAdresat.DataBindings.Clear();
+            textPrilohy.DataBindings.Clear();
+            textZprava.DataBindings.Clear();
+            cbPoslat.DataBindings.Clear();
             textAdresat.DataBindings.Add("Text", bs, "Adresa", true);
             textPrilohy.DataBindings.Add("Text", bs, "Priloha", true);
             textZprava.DataBindings.Add("Text", bs, "Text", true);
@@ -1055,7 +1065,8 @@ namespace Poslani
         {
             dsada.AcceptChanges();
             FDetail fd = new FDetail();
-            BindingSource bs = new BindingSource(dsada, "Posta");
+            // The detail is bound to the row that is current in the grid.
+            object bs = (mrizPosta.CurrentRow != null ? mrizPosta.CurrentRow.DataBoundItem : null) ?? new BindingSource(dsada, "Posta");
             fd.textAdresat.DataBindings.Add("Text", bs, "Adresa", true);
             fd.textPrilohy.DataBindings.Add("Text", bs, "Priloha", true);
             fd.Oznameni.DataBindings.Add("Text", bs, "Text", true);
@@ -1166,7 +1177,8 @@ namespace Poslani
                     }
                     break;
                 case Keys.F10:
-                    Pdf(sender, null);
+                    // The button of the tab that is shown opens its PDF.
+                    Pdf(tabControl1.SelectedTab == strKOdeslani ? button5 : (tabControl1.SelectedTab == strOdeslane ? button51 : sender), null);
                     break;
                 case Keys.F12:
                     Detail(sender, null);

@@ -16,8 +16,8 @@ namespace Poslani.Testy
     public abstract class Zaklad : IDisposable
     {
         protected static readonly string Slozka = AppDomain.CurrentDomain.BaseDirectory;
-        static readonly string PuvodniXml = File.ReadAllText(Path.Combine(Slozka, "posta2.xml"));
-        static readonly string PuvodniDtd = File.ReadAllText(Path.Combine(Slozka, "posta2.dtd"));
+        static readonly string PuvodniXml = File.ReadAllText(Path.Combine(Slozka, "vychozi", "posta2.xml"));
+        static readonly string PuvodniDtd = File.ReadAllText(Path.Combine(Slozka, "vychozi", "posta2.dtd"));
         protected FHlavni Okno;
         protected readonly string Pracovni;
         /// <summary>Texty zobrazených MessageBoxů v pořadí</summary>
@@ -54,6 +54,24 @@ namespace Poslani.Testy
             Okno.Show();
             Application.DoEvents();
             return Okno;
+        }
+
+        /// <summary>
+        /// Otevře hlavní okno s archivem odeslané pošty: věty zapíše DoplnTable, uloží Konec (Zavri)
+        /// a načte nové okno.
+        /// </summary>
+        protected FHlavni OtevriSArchivem(params string[] adresy)
+        {
+            Otevri();
+            foreach (string a in adresy)
+            {
+                Cpi.Net.SecureMail.SecureMailMessage zprava = new Cpi.Net.SecureMail.SecureMailMessage { Subject = "Věc " + a, Body = "Text " + a };
+                zprava.To.Add(new Cpi.Net.SecureMail.SecureMailAddress(a));
+                Volej("DoplnTable", Okno.dsada.Tables["Odeslane"], zprava, Path.Combine(Pracovni, a + ".pdf"));
+            }
+            Volej("Zavri", null, null);
+            Okno.Dispose();
+            return Otevri();
         }
 
         /// <summary>Další modální okna dostanou tyto odpovědi v pořadí; ostatní MessageBoxy OK.</summary>
@@ -98,7 +116,7 @@ namespace Poslani.Testy
         {
             return f =>
             {
-                Prvky<ComboBox>(f).First().Text = cesta;
+                Prvky<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = cesta;
                 Prvky<Button>(f).First(b => b.Text.Replace("&", "") == "Open").PerformClick();
             };
         }
@@ -115,6 +133,55 @@ namespace Poslani.Testy
                 {
                     yield return x;
                 }
+            }
+        }
+
+        /// <summary>Stisk klávesy přes X server (xdotool), jako ho udělá uživatel.</summary>
+        protected static void Klavesa(string klavesa)
+        {
+            System.Diagnostics.Process.Start("xdotool", "key " + klavesa).WaitForExit();
+            Pumpuj(1000);
+        }
+
+        protected static void Pumpuj(int ms)
+        {
+            for (int i = 0; i < ms / 50; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>Odpověď dialogu FDalsi: vybere testovací certifikát a potvrdí.</summary>
+        protected static Action<Form> Podpis()
+        {
+            return f =>
+            {
+                ListView seznam = ((FDalsi)f).seznamPodpisu;
+                seznam.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Posilac test")).Selected = true;
+                ((FDalsi)f).tlOK.PerformClick();
+            };
+        }
+
+        /// <summary>Maildir poštovního serveru (stubs/posta).</summary>
+        protected static readonly string Posta = Path.Combine(Environment.GetEnvironmentVariable("POSILAC_POSTA") ?? "/tmp/posilac-posta", "new");
+
+        /// <summary>Zprávy, které server přijal a nejsou v seznamu pred.</summary>
+        protected static List<MimeKit.MimeMessage> NovaPosta(string[] pred)
+        {
+            return Directory.GetFiles(Posta).Except(pred).Select(s => MimeKit.MimeMessage.Load(s)).ToList();
+        }
+
+        /// <summary>Jednostránkové PDF.</summary>
+        protected static void VytvorPdf(string cesta)
+        {
+            iTextSharp.text.Document d = new iTextSharp.text.Document();
+            using (FileStream fs = new FileStream(cesta, FileMode.Create))
+            {
+                iTextSharp.text.pdf.PdfWriter.GetInstance(d, fs);
+                d.Open();
+                d.Add(new iTextSharp.text.Paragraph("Faktura"));
+                d.Close();
             }
         }
 
