@@ -208,7 +208,8 @@ namespace Poslani
             if (m.Success)
             {
                 SmtpClient sc = new SmtpClient(textSMTP.Text);
-                sc.UseDefaultCredentials = true;
+                // What UseDefaultCredentials = true sets; Mono does not implement that property.
+                sc.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                 // When the field lists several files, {5} gets the file name part of the whole
                 // string.
                 string JRS = Path.GetFileName(SoubPril);
@@ -1313,7 +1314,8 @@ namespace Poslani
             if (m.Success)
             {
                 SmtpClient sc = new SmtpClient(textSMTP.Text);
-                sc.UseDefaultCredentials = true;
+                // What UseDefaultCredentials = true sets; Mono does not implement that property.
+                sc.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                 string JS = Path.GetFileName(SoubPril);
                 // Subject and body come from the archive detail fields as they stand.
                 string TextVecO = textVec1.Text;

@@ -9,20 +9,6 @@ namespace Poslani.Testy
     /// <summary>Funkční klávesy z ovládacích prvků, PDF (F10), nápověda (F1) a detail (F12).</summary>
     public class KlavesyTest : Zaklad
     {
-        readonly string Log;
-
-        public KlavesyTest()
-        {
-            Log = Path.Combine(Pracovni, "log");
-            Environment.SetEnvironmentVariable("POSILAC_LOG", Log);
-        }
-
-        public override void Dispose()
-        {
-            Environment.SetEnvironmentVariable("POSILAC_LOG", null);
-            base.Dispose();
-        }
-
         /// <summary>Tři věty k odeslání, načtené do mřížky jako poslední sada.</summary>
         void TriVety()
         {

@@ -20,6 +20,8 @@ namespace Poslani.Testy
         static readonly string PuvodniDtd = File.ReadAllText(Path.Combine(Slozka, "vychozi", "posta2.dtd"));
         protected FHlavni Okno;
         protected readonly string Pracovni;
+        /// <summary>Sem náhrady ze stubs/bin zapisují, co měly otevřít.</summary>
+        protected readonly string Log;
         /// <summary>Texty zobrazených MessageBoxů v pořadí</summary>
         protected readonly List<string> Hlasky = new List<string>();
         readonly Queue<Action<Form>> Odpovedi = new Queue<Action<Form>>();
@@ -33,6 +35,8 @@ namespace Poslani.Testy
             Directory.SetCurrentDirectory(Slozka);
             Pracovni = Path.Combine(Path.GetTempPath(), "posilac-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Pracovni);
+            Log = Path.Combine(Pracovni, "log");
+            Environment.SetEnvironmentVariable("POSILAC_LOG", Log);
             Hlidac.Tick += Hlidej;
             Hlidac.Start();
         }
