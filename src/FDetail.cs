@@ -167,11 +167,11 @@ namespace Poslani
 
             for (int a = 1; a <= PocetK; a++)
             {
-                // Each inserted NewLine adds two characters, so the a-th 76-character boundary
-                // sits at 76a + 2(a-1) = 78a - 2. For example, a=1 gives 76 and a=2 gives 154.
-                // When the length is an exact multiple of 76, the last insert lands at the end and
-                // leaves a trailing line break.
-                int poz = 76 * a + a * 2 - 2;
+                // Each inserted NewLine adds its length (two characters on Windows), so the a-th
+                // 76-character boundary sits at 76a + NewLine.Length(a-1). When the length is an
+                // exact multiple of 76, the last insert lands at the end and leaves a trailing
+                // line break.
+                int poz = 76 * a + (a - 1) * System.Environment.NewLine.Length;
                 StrPriloha = StrPriloha.Insert(poz, System.Environment.NewLine);
             }
             // Priloha[4] stays null and writes the blank line between the attachment headers and
