@@ -709,6 +709,9 @@ namespace Poslani
             this.Zdroj1 = new BindingSource(dsada, "Odeslane");
 
             mrizOdeslane.DataSource = this.Zdroj1;
+            // Mono builds the generated columns again when the grid's handle is created, which on a
+            // hidden tab happens only when it is shown, so the handle is created before the loop.
+            IntPtr h = Mrizka.Handle;
             foreach (DataGridViewColumn c in Mrizka.Columns)
             {
                 if (c.DataPropertyName == "id")

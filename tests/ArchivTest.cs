@@ -35,6 +35,8 @@ namespace Poslani.Testy
             ZalozkaOdeslane();
             DataGridView mriz = Prvek<DataGridView>("mrizOdeslane");
             Assert.Equal("treti@jinde.example", mriz.Rows[0].Cells["adresa"].Value);
+            Assert.Equal("E-mail", mriz.Columns["adresa"].HeaderText);
+            Assert.False(mriz.Columns["adresat"].Visible);
             mriz.CurrentCell = mriz.Rows[1].Cells["adresa"];
             Assert.Equal("druha@firma.example", Prvek<TextBox>("textAdresa1").Text);
             Assert.Equal("Věc druha@firma.example", Prvek<TextBox>("textVec1").Text);
