@@ -133,7 +133,7 @@ namespace Poslani
             this.Controls.Add(this.tlStorno);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FDalsi";
-            this.Text = "Elektronické podpisy";
+            this.Text = "Správa používaných elektronických podpisů";
             this.Load += new System.EventHandler(this.NactiPodpisy);
             this.ResumeLayout(false);
         }
