@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,9 +21,29 @@ namespace Poslani.Testy
             return vystup.Trim();
         }
 
-        /// <summary>Spustí program s argumenty, nechá proběhnout ovladani, stiskne Konec a vrátí uložené posta2.xml.</summary>
-        DataSet SpustProgram(Action ovladani, params string[] argumenty)
+        /// <summary>Čeká na okno s názvem, které není mezi pred (okna testů samotných).</summary>
+        static string NoveOkno(string nazev, string[] pred)
         {
+            for (int i = 0; i < 100; i++)
+            {
+                string okno = Xdotool("search --name " + nazev).Split('\n').Except(pred).FirstOrDefault(o => o != "");
+                if (okno != null)
+                {
+                    Thread.Sleep(1000);
+                    return okno;
+                }
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException(nazev);
+        }
+
+        /// <summary>
+        /// Spustí program s argumenty, na dotaz při načtení odpoví Ano (dotaz), stiskne Konec
+        /// a vrátí uložené posta2.xml.
+        /// </summary>
+        DataSet SpustProgram(bool dotaz, params string[] argumenty)
+        {
+            string[] pred = Xdotool("search --name \"verze|Dotaz\"").Split('\n');
             Process p = Process.Start(new ProcessStartInfo("mono", "Posilac.exe " + string.Join(" ", argumenty.Select(a => "\"" + a + "\"")))
             {
                 UseShellExecute = false,
@@ -30,11 +51,13 @@ namespace Poslani.Testy
             });
             try
             {
-                ovladani();
-                string okno = Xdotool("search --sync --name verze").Split('\n')[0];
-                System.Threading.Thread.Sleep(1000);
+                if (dotaz)
+                {
+                    NoveOkno("Dotaz", pred);
+                    Xdotool("key Return");
+                }
                 // tlačítko Konec na záložce K odeslání
-                Xdotool("mousemove --window " + okno + " 607 504 click 1");
+                Xdotool("mousemove --window " + NoveOkno("verze", pred) + " 607 504 click 1");
                 Assert.True(p.WaitForExit(20000));
             }
             finally
@@ -60,12 +83,7 @@ namespace Poslani.Testy
             File.WriteAllText(xml, "<faktury><faktura><cisfakt>FV1234</cisfakt><email>odberatel@firma.example</email><jmsouboru>a.pdf</jmsouboru></faktura></faktury>");
             string nastaveni = Path.Combine(Slozka, "posta2.xml");
             File.WriteAllText(nastaveni, File.ReadAllText(nastaveni).Replace(">PDF<", ">" + pdf + "<").Replace(">Archiv<", ">" + Pracovni + "<"));
-            DataSet ds = SpustProgram(() =>
-            {
-                Xdotool("search --sync --name Dotaz");
-                System.Threading.Thread.Sleep(500);
-                Xdotool("key Return");
-            }, xml);
+            DataSet ds = SpustProgram(true, xml);
             DataRow r = ds.Tables["Posta"].Rows.Cast<DataRow>().Single();
             Assert.Equal(1234, r["Cislo"]);
             Assert.Equal(Path.Combine(Pracovni, "F1234.pdf"), r["Priloha"]);
@@ -78,7 +96,7 @@ namespace Poslani.Testy
         {
             string prikazy = Path.Combine(Pracovni, "zprava.txt");
             File.WriteAllText(prikazy, "odberatel@firma.example\r\nVěc zprávy\r\n\r\nc:\\faktura.pdf\r\nPrvní řádek\r\nDruhý řádek\r\n", Encoding.GetEncoding(1250));
-            DataSet ds = SpustProgram(() => { }, "~" + prikazy);
+            DataSet ds = SpustProgram(false, "~" + prikazy);
             DataRow r = ds.Tables["Posta"].Rows.Cast<DataRow>().Single();
             Assert.Equal(1, r["Cislo"]);
             Assert.Equal("odberatel@firma.example", r["Adresa"]);
@@ -91,7 +109,7 @@ namespace Poslani.Testy
         [Fact]
         public void ViceArgumentuPripraviPrazdnouZpravu()
         {
-            DataSet ds = SpustProgram(() => { }, "a", "b");
+            DataSet ds = SpustProgram(false, "a", "b");
             DataRow r = ds.Tables["Posta"].Rows.Cast<DataRow>().Single();
             Assert.Equal(1, r["Cislo"]);
             Assert.Equal("", r["Adresa"]);
