@@ -54,6 +54,10 @@ namespace Poslani.Testy
         /// <summary>Otevře hlavní okno jako program (Load = OtevreniOkna).</summary>
         protected FHlavni Otevri()
         {
+            if (Okno != null)
+            {
+                Okno.Dispose();
+            }
             Okno = new FHlavni();
             Okno.Show();
             Application.DoEvents();
@@ -74,7 +78,6 @@ namespace Poslani.Testy
                 Volej("DoplnTable", Okno.dsada.Tables["Odeslane"], zprava, Path.Combine(Pracovni, a + ".pdf"));
             }
             Volej("Zavri", null, null);
-            Okno.Dispose();
             return Otevri();
         }
 
