@@ -129,6 +129,7 @@ namespace Poslani
         {
             NaplnzFandu(0);
             mrizPosta.DataSource = dsada.Tables["Posta"];
+            upravaMrizky(mrizPosta);
         }
 
         private void SpustText(object sender, EventArgs e)
@@ -787,6 +788,10 @@ namespace Poslani
             // entries come first.
             Mrizka.Sort(Mrizka.Columns[0], ListSortDirection.Descending);
             Mrizka.Columns[0].HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.Descending;
+            // Mono makes a new archive row of the grid's new-row line when that line becomes
+            // current, and so when the first row comes into an empty archive; sorted by id, the
+            // row then moves and the grid breaks. The archive grid has no new-row line.
+            Mrizka.AllowUserToAddRows = false;
             
 
             spVec1 = textVec1.DataBindings.Add("Text", Zdroj1, "vec", true);

@@ -84,5 +84,24 @@ namespace Poslani.Testy
             Pumpuj(500);
             Assert.Equal("iexplore.exe: " + Path.Combine(Slozka, "pohled.html"), File.ReadAllText(Log).Trim());
         }
+
+        [Fact]
+        public void PrvniOdeslaniDoPrazdnehoArchivu()
+        {
+            Otevri();
+            Volej("PridejVetu", 1, "prvni@firma.example", "", "a");
+            Volej("PridejVetu", 2, "druha@firma.example", "", "b");
+            Prvek<Button>("button2").PerformClick();
+            ZalozkaOdeslane();
+            DataGridView mriz = Prvek<DataGridView>("mrizOdeslane");
+            Assert.Equal(new[] { "druha@firma.example", "prvni@firma.example" }, mriz.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["adresa"].Value));
+            foreach (DataGridViewRow r in mriz.Rows)
+            {
+                mriz.CurrentCell = r.Cells["adresa"];
+                Assert.Equal(r.Cells["adresa"].Value, Prvek<TextBox>("textAdresa1").Text);
+            }
+            Volej("Zavri", null, null);
+            Assert.Equal(2, Otevri().dsada.Tables["Odeslane"].Rows.Count);
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace Poslani.Testy
             Assert.Equal("odberatel@firma.example", posta.Rows[0]["Adresa"]);
             Assert.Equal(archiv, posta.Rows[0]["Priloha"]);
             Assert.True((bool)posta.Rows[0]["Poslat"]);
+            Assert.Equal("odberatel@firma.example", Prvek<TextBox>("textAdresat").Text);
             Assert.Equal("%PDF a", File.ReadAllText(archiv));
             // Jméno souboru se porovnává s ohledem na velikost písmen: B.PDF se nenajde.
             Assert.Equal("B.PDF", posta.Rows[1]["Priloha"]);
