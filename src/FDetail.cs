@@ -202,6 +202,12 @@ namespace Poslani
             // With the .NET Framework default UseShellExecute = true, a document name opens in the
             // application associated with .eml.
             My.StartInfo.FileName = JmSouboru;
+            // Mono opens no document by its type ("Access denied"); on Unix xdg-open opens the file.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                My.StartInfo.FileName = "xdg-open";
+                My.StartInfo.Arguments = "\"" + JmSouboru + "\"";
+            }
             My.Start();
         }
         #endregion

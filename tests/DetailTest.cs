@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Poslani.Testy
 {
-    /// <summary>Detail věty: "Klient pošty" zapíše zprava.eml a m.bat.</summary>
+    /// <summary>Detail věty: "Klient pošty" zapíše zprava.eml a m.bat a předá zprávu klientu pošty.</summary>
     public class DetailTest : Zaklad
     {
         [Fact]
@@ -19,8 +19,7 @@ namespace Poslani.Testy
             Volej("PridejVetu", 1, "kůň@firma.example  ", priloha, "Text zprávy");
             Prvek<ToolStripMenuItem>("NacteniItem").PerformClick();
             Odpovez(f => Prvky<Button>(f).First(b => b.Text == "Klient pošty").PerformClick());
-            // Otevření zprávy v klientu pošty pod Mono selže (shared/PLATFORM.md); zkoušejí se zapsané soubory.
-            Record.Exception(() => Prvek<Button>("button4").PerformClick());
+            Prvek<Button>("button4").PerformClick();
             string[] eml = File.ReadAllLines(Path.Combine(Slozka, "zprava.eml"));
             // Adresát převedený do ISO-8859-2 bajt po bajtu: ů = 0xF9, ň = 0xF2.
             Assert.Equal("To: \"k\u00f9\u00f2@firma.example\"", eml[0]);
@@ -31,6 +30,8 @@ namespace Poslani.Testy
             Assert.Equal(new[] { 76, 76, 76, 40 }, base64.Select(r => r.Length));
             Assert.Equal(Convert.ToBase64String(data), string.Concat(base64));
             Assert.Equal("zprava.eml", File.ReadAllText(Path.Combine(Slozka, "m.bat")));
+            Pumpuj(500);
+            Assert.Equal("xdg-open: zprava.eml", File.ReadAllText(Log).Trim());
         }
     }
 }
