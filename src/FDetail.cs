@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -58,33 +59,40 @@ namespace Poslani
             System.IO.StreamWriter sw1 = System.IO.File.AppendText(FileName);
 
             #region "Ukládání do souboru eml"
-            //Hlavicka
-            string[] Hlavicka = Hlavicka1(Hranice);
-            foreach (string s in Hlavicka)
+            try
             {
-                sw1.WriteLine(s);
-            }
-            //Tělo zprávy
-            string[] Zprava = TeloZpravy2("--" + Hranice);
-            foreach (string s in Zprava)
-            {
-                sw1.WriteLine(s);
-            }
-
-            //Příloha
-            if (!(textPrilohy.Text == ""))
-            {
+                //Hlavicka
+                string[] Hlavicka = Hlavicka1(Hranice);
+                foreach (string s in Hlavicka)
                 {
-                    string prilohy = textPrilohy.Text;
-                    string[] Prilohy = Priloha3("--" + Hranice, prilohy);
-                    foreach (string s in Prilohy)
+                    sw1.WriteLine(s);
+                }
+                //Tělo zprávy
+                string[] Zprava = TeloZpravy2("--" + Hranice);
+                foreach (string s in Zprava)
+                {
+                    sw1.WriteLine(s);
+                }
+
+                //Příloha
+                if (!(textPrilohy.Text == ""))
+                {
                     {
-                        sw1.WriteLine(s);
+                        string prilohy = textPrilohy.Text;
+                        string[] Prilohy = Priloha3("--" + Hranice, prilohy);
+                        foreach (string s in Prilohy)
+                        {
+                            sw1.WriteLine(s);
+                        }
                     }
                 }
+                // The closing delimiter ends the multipart body.
+                sw1.WriteLine("--" + Hranice + "--");
             }
-
-            sw1.Close();
+            finally
+            {
+                sw1.Close();
+            }
             #endregion
 
             // The batch file is written before the message is opened. Both use the same file name.
@@ -108,7 +116,9 @@ namespace Poslani
             // Trailing spaces are trimmed before conversion. The recipient ends up quoted as a
             // display value.
             Hlavicka[0] = "To: \""+Prekodovani(textAdresat.Text.TrimEnd(' '))+"\"" ;
-            Hlavicka[1] = "Subject: =?utf-8?Q?" + this.textVec.Text + "?=";
+            // The subject's UTF-8 bytes are Q-encoded: ASCII letters and digits stay, every other
+            // byte is written as "=XX".
+            Hlavicka[1] = "Subject: =?utf-8?Q?" + string.Concat(Encoding.UTF8.GetBytes(this.textVec.Text).Select(b => b < 128 && char.IsLetterOrDigit((char)b) ? ((char)b).ToString() : "=" + b.ToString("X2"))) + "?=";
             Hlavicka[2] = "MIME-Version: 1.0";
             Hlavicka[3] = "Content-Type: multipart/mixed; boundary=\"" + Hranice + "\"";
             Hlavicka[4] = "X-Priority: 3";
@@ -220,14 +230,14 @@ namespace Poslani
         /// <returns>Vrací řetězec v podobě Ascii</returns>
         private string Prekodovani(string Vstup)
         {
-            System.Text.Encoding Puvodni = System.Text.Encoding.GetEncoding("ISO-8859-2");
-            // Characters that ISO-8859-2 cannot map become '?'.
-            byte[] unicode = Puvodni.GetBytes(Vstup);
+            // FormD splits each letter from its diacritic and ASCII drops the diacritic, so 'č'
+            // becomes 'c'. Other characters that ASCII cannot map are dropped too.
+            System.Text.Encoding Puvodni = System.Text.Encoding.GetEncoding("us-ascii", new EncoderReplacementFallback(""), new DecoderReplacementFallback(""));
+            byte[] unicode = Puvodni.GetBytes(Vstup.Normalize(NormalizationForm.FormD));
             char[] Ascii = new char[unicode.Length];
             for (int a = 0; a <= unicode.Length - 1; a++)
             {
-                // Each byte becomes the char with the same code (0–255). For example, 'č' turns
-                // into the char whose code is its ISO-8859-2 byte.
+                // Each byte becomes the char with the same code (0–127).
                 Ascii[a] = (char)unicode[a];
             }
             string ven = new string(Ascii);

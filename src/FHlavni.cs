@@ -79,6 +79,7 @@ namespace Poslani
                     if (!ver)
                     {
                         MessageBox.Show("Musí být vybrán nějaký záznam!", "CHYBA", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
                     }
                 }
                 else if ((sender as Button).Name == "button51")
@@ -157,6 +158,7 @@ namespace Poslani
                 return;
             }
             bool vyber = false;
+            bool chyba = false;
             foreach (DataGridViewRow r in mrizPosta.Rows)
             {
                 if (r.Selected)
@@ -181,11 +183,13 @@ namespace Poslani
                         catch (Exception ex)
                         {
                             MessageBox.Show(string.Format("Vyskytla se výjimka. Chyba: {0}", ex.Message), "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            chyba = true;
                         }
                     }
                     else
                     {
                         MessageBox.Show(string.Format("Soubor {0} neexistuje", slp), "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        chyba = true;
                     }
                 }
             }
@@ -193,7 +197,7 @@ namespace Poslani
             {
                 MessageBox.Show("Nebyl vybrán žádný soubor k podpisu", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            else
+            else if (!chyba)
             {
                 MessageBox.Show("Dokumenty byly úspěšně podepsány", "Dokončeno", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -281,8 +285,8 @@ namespace Poslani
             fb.Show();
             // Maximum and the row count are both integers, so this is integer division. With
             // Maximum 100 and 10 rows, step is 10 and Step becomes 8, and each row then adds 2 + 8
-            // = 10.
-            double step = (fb.Teplomer.Maximum / dsada.Tables[0].Rows.Count);
+            // = 10. An empty table is counted as one row, so it doesn't divide by zero.
+            double step = (fb.Teplomer.Maximum / Math.Max(1, dsada.Tables[0].Rows.Count));
             fb.Teplomer.Step = (int)(Math.Floor(step)-2);
             try
             {
@@ -353,7 +357,7 @@ namespace Poslani
             textZprava.Text = StrB.ToString();
             // In this mode the Posta table is cleared and holds the single row numbered 1.
             dsada.Tables["Posta"].Clear();
-            PridejVetu(1, Parametry[0], Parametry[2], StrB.ToString());
+            PridejVetu(1, Parametry.Length > 0 ? Parametry[0] : "", Parametry.Length > 2 ? Parametry[2] : "", StrB.ToString());
             mrizPosta.DataSource = dsada.Tables["Posta"];
             upravaMrizky(mrizPosta);
         } //Mailto
@@ -861,7 +865,7 @@ namespace Poslani
                                 ndr["text"] = this.Oznameni.Text;
                                 // Imported rows start unselected. Only the matching pass below
                                 // sets poslat to 1, and only for rows whose PDF was found in the
-                                // source folder.
+                                // source folder and copied to the archive.
                                 ndr["poslat"] = 0;
                                 dsada.Tables["Posta"].Rows.Add(ndr);
                             }
@@ -895,8 +899,12 @@ namespace Poslani
                                         // same column.
                                         Maska = string.Format("{0}", dr["Cislo"]);
                                         NovaCesta = KopieSouboru(CestaSoub, Maska);
-                                        dr["priloha"] = NovaCesta;
-                                        dr["poslat"] = 1;
+                                        // A failed copy leaves the row unmarked, with its file name.
+                                        if (NovaCesta != "")
+                                        {
+                                            dr["priloha"] = NovaCesta;
+                                            dr["poslat"] = 1;
+                                        }
                                     }
                                 }
                             }
@@ -982,8 +990,11 @@ namespace Poslani
                                         string NovaCesta;
                                         Maska = string.Format("{0}", dr["Cislo"]);
                                         NovaCesta = KopieSouboru(CestaSoub, Maska);
-                                        dr["priloha"] = NovaCesta;
-                                        dr["poslat"] = 1;
+                                        if (NovaCesta != "")
+                                        {
+                                            dr["priloha"] = NovaCesta;
+                                            dr["poslat"] = 1;
+                                        }
                                     }
                                 }
                             }
@@ -1013,6 +1024,7 @@ namespace Poslani
                 if (key != null)
                 {
                     k = key.GetValue("");
+                    key.Close();
                 }
                 reader = string.Format("{0}", k);
                 if (reader != "")
@@ -1099,7 +1111,7 @@ namespace Poslani
             }
             else
             {
-                dsada.HasChanges();
+                dsada.RejectChanges();
             }
         }
 
@@ -1309,7 +1321,12 @@ namespace Poslani
                 // here.
                 dv.RowFilter = ff.Dotaz;
                 dv.Sort = "id DESC";
-                mrizOdeslane.DataSource = dv;
+                // The grid and the archive detail fields both show Zdroj1, so they keep to one row.
+                // Zdroj1 puts its own Filter on the view it is given, so it gets the same one. Mono
+                // keeps a position past the rows the filter leaves, so the first row is made current.
+                Zdroj1.Position = 0;
+                Zdroj1.DataSource = dv;
+                Zdroj1.Filter = ff.Dotaz;
             }
         }
 
@@ -1375,12 +1392,12 @@ namespace Poslani
         private void TiskOdeslanych(object sender, EventArgs e)
         {
             // Printing works only after a filter has been applied, because only Pohled puts a
-            // DataView into the grid.
-            if (mrizOdeslane.DataSource is DataView)
+            // DataView into Zdroj1.
+            if (Zdroj1.DataSource is DataView)
             {
 
                 DataView dv = new DataView();
-                dv =(DataView) mrizOdeslane.DataSource;
+                dv =(DataView) Zdroj1.DataSource;
                 DataTable dt =dv.ToTable("Odeslane");
                 // pohled.xml and Sablona2.xsl are resolved against the working directory, while
                 // the HTML output goes next to the executable.

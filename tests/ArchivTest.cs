@@ -25,7 +25,7 @@ namespace Poslani.Testy
                 ((FFiltr)f).tlOK.PerformClick();
             });
             Prvek<Button>("button9").PerformClick();
-            return ((DataView)Prvek<DataGridView>("mrizOdeslane").DataSource).Count;
+            return Prvek<DataGridView>("mrizOdeslane").Rows.Count;
         }
 
         [Fact]
@@ -49,7 +49,12 @@ namespace Poslani.Testy
             OtevriSArchivem("prvni@firma.example", "o'brien@firma.example", "treti@jinde.example");
             ZalozkaOdeslane();
             Assert.Equal(2, Filtr(f => f.textAdresa.Text = "firma"));
+            // Pole archivu ukazují větu vybranou ve filtrované mřížce.
+            DataGridView mriz = Prvek<DataGridView>("mrizOdeslane");
+            mriz.CurrentCell = mriz.Rows[1].Cells["adresa"];
+            Assert.Equal("prvni@firma.example", Prvek<TextBox>("textAdresa1").Text);
             Assert.Equal(1, Filtr(f => f.textAdresa.Text = "o'brien"));
+            Assert.Equal("o'brien@firma.example", Prvek<TextBox>("textAdresa1").Text);
             Assert.Equal(0, Filtr(f =>
             {
                 f.datumOd.Value = DateTime.Today.AddDays(1);

@@ -21,9 +21,11 @@ namespace Poslani.Testy
             Odpovez(f => Prvky<Button>(f).First(b => b.Text == "Klient pošty").PerformClick());
             Prvek<Button>("button4").PerformClick();
             string[] eml = File.ReadAllLines(Path.Combine(Slozka, "zprava.eml"));
-            // Adresát převedený do ISO-8859-2 bajt po bajtu: ů = 0xF9, ň = 0xF2.
-            Assert.Equal("To: \"k\u00f9\u00f2@firma.example\"", eml[0]);
-            Assert.Equal("Subject: =?utf-8?Q?Faktura č. {6}?=", eml[1]);
+            // Adresát převedený do ASCII bez diakritiky.
+            Assert.Equal("To: \"kun@firma.example\"", eml[0]);
+            // Věc v kódování Q: písmena a číslice zůstanou, ostatní bajty UTF-8 jako =XX.
+            Assert.Equal("Subject: =?utf-8?Q?Faktura=20=C4=8D=2E=20=7B6=7D?=", eml[1]);
+            Assert.Equal("Faktura č. {6}", MimeKit.MimeMessage.Load(Path.Combine(Slozka, "zprava.eml")).Subject);
             Assert.Contains("Text zprávy", eml);
             Assert.Contains("Content-Disposition: attachment;filename=\"f.pdf\"", eml);
             string[] base64 = eml.SkipWhile(r => !r.StartsWith("Content-Disposition: attachment")).Skip(2).TakeWhile(r => r != "").ToArray();

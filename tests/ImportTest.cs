@@ -48,6 +48,23 @@ namespace Poslani.Testy
         }
     
         [Fact]
+        public void ChybaKopirovaniVetuNeoznaci()
+        {
+            Otevri();
+            string xml = PripravImport();
+            // Archivní adresář je jméno existujícího souboru, takže se do něj kopírovat nedá.
+            string kam = Path.Combine(Pracovni, "soubor");
+            File.WriteAllText(kam, "");
+            Prvek<TextBox>("textKam").Text = kam;
+            Odpovez(Soubor(xml), Tlacitko(DialogResult.Yes));
+            Prvek<ToolStripMenuItem>("FandItem").PerformClick();
+            DataRow veta = Okno.dsada.Tables["Posta"].Rows[0];
+            Assert.StartsWith("Chyba při kopírování", Hlasky.Last());
+            Assert.Equal("a.pdf", ((string)veta["Priloha"]).Trim());
+            Assert.False((bool)veta["Poslat"]);
+        }
+
+        [Fact]
         public void PrepsatDoplnitStorno()
         {
             Otevri();

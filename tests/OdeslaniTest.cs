@@ -36,6 +36,15 @@ namespace Poslani.Testy
         }
 
         [Fact]
+        public void OdeslaniPrazdneSady()
+        {
+            Otevri();
+            Prvek<Button>("button2").PerformClick();
+            Assert.Equal(new[] { "Odesílání vybraných zpráv ukončeno" }, Hlasky);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FBavic);
+        }
+
+        [Fact]
         public void PodepsanaZprava()
         {
             Otevri();
