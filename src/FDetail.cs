@@ -208,17 +208,17 @@ namespace Poslani
 
         private void Spust(string JmSouboru)
         {
-            System.Diagnostics.Process My = new System.Diagnostics.Process();
+            System.Diagnostics.Process proc = new System.Diagnostics.Process();
             // With the .NET Framework default UseShellExecute = true, a document name opens in the
             // application associated with .eml.
-            My.StartInfo.FileName = JmSouboru;
+            proc.StartInfo.FileName = JmSouboru;
             // Mono opens no document by its type ("Access denied"); on Unix xdg-open opens the file.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                My.StartInfo.FileName = "xdg-open";
-                My.StartInfo.Arguments = "\"" + JmSouboru + "\"";
+                proc.StartInfo.FileName = "xdg-open";
+                proc.StartInfo.Arguments = "\"" + JmSouboru + "\"";
             }
-            My.Start();
+            proc.Start();
         }
         #endregion
         #region "Převod z Unicodu do Ascii"

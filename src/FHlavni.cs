@@ -587,9 +587,9 @@ namespace Poslani
             else if (i > 2)
             {
                 this.Spusteno = 2;
-                string[] sex = {"","","",""};
+                string[] prazdne = {"","","",""};
                 // With more than one argument, a blank row is prepared from four empty strings.
-                Mailto(sex);
+                Mailto(prazdne);
             }
             else
             {
@@ -601,28 +601,28 @@ namespace Poslani
         private X509Certificate2 NajdiCertifikat2()
         {
             // If the dialog is not confirmed, this returns an empty certificate object, not null.
-            X509Certificate2 nalexe = new X509Certificate2();
+            X509Certificate2 nalezeny = new X509Certificate2();
             FDalsi fd = new FDalsi(0) { dsada = this.dsada };
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                nalexe = fd.PouzityPodpis;
+                nalezeny = fd.PouzityPodpis;
             }
 
-            return nalexe;
+            return nalezeny;
         }
 
         private Cert NajdiCertifikat1()
         {
             // Returns null when the dialog is not confirmed.
-            Cert certifkat = null;
+            Cert certifikat = null;
             // Mode 1 is the one whose result is read from PouzityCert. Mode 0 supplies
             // PouzityPodpis.
             FDalsi fd = new FDalsi(1) { dsada = this.dsada };
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                certifkat = fd.PouzityCert;
+                certifikat = fd.PouzityCert;
             }
-            return certifkat;
+            return certifikat;
         }
 
 
@@ -892,13 +892,13 @@ namespace Poslani
                                     // for example "a.pdf" does not match "A.PDF".
                                     if (JmenoArch == JmSouboru)
                                     {
-                                        string Maska;
+                                        string Cislo;
                                         string NovaCesta;
                                         // DataRow lookups by column name are case-insensitive when
                                         // the name is unique, so "Cislo" and "cislo" refer to the
                                         // same column.
-                                        Maska = string.Format("{0}", dr["Cislo"]);
-                                        NovaCesta = KopieSouboru(CestaSoub, Maska);
+                                        Cislo = string.Format("{0}", dr["Cislo"]);
+                                        NovaCesta = KopieSouboru(CestaSoub, Cislo);
                                         // A failed copy leaves the row unmarked, with its file name.
                                         if (NovaCesta != "")
                                         {
@@ -986,10 +986,10 @@ namespace Poslani
                                     CestaSoub = Path.GetFullPath(s);
                                     if (JmenoArch == JmSouboru)
                                     {
-                                        string Maska;
+                                        string Cislo;
                                         string NovaCesta;
-                                        Maska = string.Format("{0}", dr["Cislo"]);
-                                        NovaCesta = KopieSouboru(CestaSoub, Maska);
+                                        Cislo = string.Format("{0}", dr["Cislo"]);
+                                        NovaCesta = KopieSouboru(CestaSoub, Cislo);
                                         if (NovaCesta != "")
                                         {
                                             dr["priloha"] = NovaCesta;
