@@ -75,15 +75,12 @@ namespace Poslani
                 }
 
                 //Příloha
-                if (!(textPrilohy.Text == ""))
+                if (textPrilohy.Text != "")
                 {
+                    string[] Prilohy = Priloha3("--" + Hranice, textPrilohy.Text);
+                    foreach (string s in Prilohy)
                     {
-                        string prilohy = textPrilohy.Text;
-                        string[] Prilohy = Priloha3("--" + Hranice, prilohy);
-                        foreach (string s in Prilohy)
-                        {
-                            sw1.WriteLine(s);
-                        }
+                        sw1.WriteLine(s);
                     }
                 }
                 // The closing delimiter ends the multipart body.
@@ -169,11 +166,8 @@ namespace Poslani
             Priloha[2] = "Content-Transfer-Encoding: base64";
             Priloha[3] = "Content-Disposition: attachment;filename=\"" + Jmeno + "\"";
             string StrPriloha = Convert.ToBase64String(Bajty(JmSouboru));
-            int PocetR = StrPriloha.Length;
-            // Integer division is done before the conversion to decimal. So 200 characters give 2
-            // full lines.
-            decimal cislo = PocetR / 76;
-            int PocetK = Decimal.ToInt32(cislo);
+            // Integer division: 200 characters give 2 full lines.
+            int PocetK = StrPriloha.Length / 76;
 
             for (int a = 1; a <= PocetK; a++)
             {
@@ -201,8 +195,7 @@ namespace Poslani
         {
             // m.bat is overwritten on every call and holds only the message file name.
             System.IO.StreamWriter Bat = new System.IO.StreamWriter("m.bat");
-            string s1 = JmSouboru;
-            Bat.Write(s1);
+            Bat.Write(JmSouboru);
             Bat.Close();
         }
 
@@ -240,8 +233,7 @@ namespace Poslani
                 // Each byte becomes the char with the same code (0–127).
                 Ascii[a] = (char)unicode[a];
             }
-            string ven = new string(Ascii);
-            return ven;
+            return new string(Ascii);
         }
 
         /// <summary>

@@ -389,13 +389,10 @@ namespace Poslani
 
         private string KopieSouboru(string Zdroj, string Cislo)
         {
-            string cesta;
             try
             {
-                string jmeno_zdrojovy = Path.GetFileName(Zdroj);
                 string soubor = Path.GetFileNameWithoutExtension(Zdroj);
-                string jmeno_cislo = jmeno_zdrojovy;
-                jmeno_cislo = MaskovaneJmeno(soubor, Cislo);
+                string jmeno_cislo = MaskovaneJmeno(soubor, Cislo);
                 // Any dot in the masked name counts as an extension. "{6}.{1}" gives "1234.03" and
                 // gets no ".pdf", while "F{6}" gives "F1234.pdf".
                 if (!Path.HasExtension(jmeno_cislo))
@@ -411,8 +408,7 @@ namespace Poslani
                 // The target is overwritten. A mask without {5} or {6} maps every invoice copied
                 // in the same minute to one name, so each later copy replaces the one before it.
                 File.Copy(Zdroj, Cil, true);
-                cesta = Cil;
-                return cesta;
+                return Cil;
             }
             catch (Exception ex)
             {
@@ -543,7 +539,6 @@ namespace Poslani
             tt1.SetToolTip(button9, "Výběrový filtr pro výběr z archivu odeslané pošty");
             tt1.SetToolTip(button8, "Označené věty z archivu budou elektronicky odeslány (F7)");
             tt1.SetToolTip(button7, "Nápověda");
-            tt1.SetToolTip(button6, "Správa používaných elektronických podpisů");
             tt1.SetToolTip(button10, "Vybrané záznamy na tiskárnu");
             NactiArgumenty();
             upravaMrizky1(mrizOdeslane);
@@ -675,14 +670,12 @@ namespace Poslani
                 else if (c.DataPropertyName == "Priloha")
                 {
                     c.Width = 180;
-                    c.Visible = true;
                     c.HeaderText = "Soubor s přílohou";
                     c.Visible = true;
                 }
                 else if (c.DataPropertyName == "Text")
                 {
                     c.Width = 90;
-                    c.Visible = true;
                     c.HeaderText = "Zpráva";
                     c.Visible = true;
                 }
@@ -743,14 +736,12 @@ namespace Poslani
                 else if (c.DataPropertyName == "priloha")
                 {
                     c.Width = 180;
-                    c.Visible = true;
                     c.HeaderText = "Soubor s přílohou";
                     c.Visible = true;
                 }
                 else if (c.DataPropertyName == "zprava")
                 {
                     c.Width = 90;
-                    c.Visible = true;
                     c.HeaderText = "Zpráva";
                     c.Visible = true;
                 }
@@ -1295,7 +1286,6 @@ namespace Poslani
                 Application.DoEvents();
                 string AdS = textAdresa1.Text;
                 string SoubPril = textPrilohy1.Text;
-                string JS = Path.GetFileName(SoubPril);
                 string TextZpr = richTextZprava1.Text;
                 // A resend uses the four-argument overload. It adds no new archive row and applies
                 // no placeholders.
@@ -1341,7 +1331,6 @@ namespace Poslani
                 SmtpClient sc = new SmtpClient(textSMTP.Text);
                 // What UseDefaultCredentials = true sets; Mono does not implement that property.
                 sc.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
-                string JS = Path.GetFileName(SoubPril);
                 // Subject and body come from the archive detail fields as they stand.
                 string TextVecO = textVec1.Text;
                 string TextZpraO = richTextZprava1.Text;
@@ -1396,8 +1385,7 @@ namespace Poslani
             if (Zdroj1.DataSource is DataView)
             {
 
-                DataView dv = new DataView();
-                dv =(DataView) Zdroj1.DataSource;
+                DataView dv = (DataView)Zdroj1.DataSource;
                 DataTable dt =dv.ToTable("Odeslane");
                 // pohled.xml and Sablona2.xsl are resolved against the working directory, while
                 // the HTML output goes next to the executable.
