@@ -1078,7 +1078,7 @@ namespace Poslani
             dsada.AcceptChanges();
             FDetail fd = new FDetail();
             // The detail is bound to the row that is current in the grid.
-            object bs = (mrizPosta.CurrentRow != null ? mrizPosta.CurrentRow.DataBoundItem : null) ?? new BindingSource(dsada, "Posta");
+            object bs = mrizPosta.CurrentRow?.DataBoundItem ?? new BindingSource(dsada, "Posta");
             fd.textAdresat.DataBindings.Add("Text", bs, "Adresa", true);
             fd.textPrilohy.DataBindings.Add("Text", bs, "Priloha", true);
             fd.Oznameni.DataBindings.Add("Text", bs, "Text", true);
